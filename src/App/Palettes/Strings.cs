@@ -19,5 +19,15 @@ namespace App.Palettes
             embeddedBytes = PaletteDefaults.av(stream);
         }
 
+        /// <summary>
+        /// Stand-in for the program's string decoder. The strings it gives are hidden in a
+        /// resource that this project does not hold, so it decodes nothing and reads nothing: it
+        /// returns "#" followed by the number, e.g. ak(560) gives "#560".
+        /// </summary>
+        internal static string ak(int id)
+        {
+            return "#" + id;
+        }
+
     }
 }
