@@ -223,7 +223,7 @@ namespace HidePoi
                             checkBox1.Checked = true;
                             continue;
                         }
-                        int index = PaletteTable.an(PaletteTable.Palettes, num);
+                        int index = PaletteTable.IndexOfCode(PaletteTable.Palettes, num);
                         // A negative result leaves the table unchanged for this line.
                         if (index < 0)
                         {
@@ -280,7 +280,7 @@ namespace HidePoi
             for(int i = 0; i<PaletteTable.DefaultCodes.Length;++i)
             {
                 int ID = PaletteTable.DefaultCodes[i];
-                int index = PaletteTable.an(PaletteTable.Palettes, ID);
+                int index = PaletteTable.IndexOfCode(PaletteTable.Palettes, ID);
                 if (index < 0)
                 {
                     continue;

@@ -54,7 +54,7 @@ namespace HidePoi.Tests
 
             using (FormHide form = Open())
             {
-                Assert.False(PaletteTable.Palettes[PaletteTable.an(PaletteTable.Palettes, 0x1A)].check);
+                Assert.False(PaletteTable.Palettes[PaletteTable.IndexOfCode(PaletteTable.Palettes, 0x1A)].check);
                 Assert.Equal(PaletteTable.Palettes.Length - 1, PaletteTable.Palettes.Count(p => p.check));
                 Assert.False(Field<CheckBox>(form, "checkBox1").Checked);
             }

@@ -25,7 +25,7 @@ namespace App.Palettes
         /// <summary>
         /// The index of the entry whose CodeValue equals code, or -1 when no entry does.
         /// </summary>
-        public static int an(PaletteInfo[] palettes, int code)
+        public static int IndexOfCode(PaletteInfo[] palettes, int code)
         {
             for (var index = 0; index < palettes.Length; ++index)
             {
