@@ -26,7 +26,7 @@ namespace App.Palettes
                 if (assemblyName == resourceName)
                 {
                     System.IO.Stream stream = assembly.GetManifestResourceStream(assemblyName);
-                    byte[] bytes = PaletteDefaults.av(stream);
+                    byte[] bytes = PaletteDefaults.ReadAllBytes(stream);
                     loadedAssembly = System.Reflection.Assembly.Load(bytes);
                     return;
                 }

@@ -6,7 +6,7 @@ namespace App.Palettes
         /// Reads the stream to its end into one array. A null stream, as for a resource that the
         /// assembly does not hold, gives null.
         /// </summary>
-        internal static byte[] av(System.IO.Stream stream)
+        internal static byte[] ReadAllBytes(System.IO.Stream stream)
         {
             if (stream == null)
             {

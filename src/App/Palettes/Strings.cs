@@ -16,7 +16,7 @@ namespace App.Palettes
 
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
             System.IO.Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + assembly.GetName().Name);
-            embeddedBytes = PaletteDefaults.av(stream);
+            embeddedBytes = PaletteDefaults.ReadAllBytes(stream);
         }
 
         /// <summary>
