@@ -279,8 +279,7 @@ namespace HidePoi
             }
             for(int i = 0; i<PaletteTable.DefaultCodes.Length;++i)
             {
-                int ID = PaletteTable.DefaultCodes[i];
-                int index = PaletteTable.IndexOfCode(PaletteTable.Palettes, ID);
+                int index = PaletteTable.IndexOfCode(PaletteTable.Palettes, PaletteTable.DefaultCodes[i]);
                 if (index < 0)
                 {
                     continue;
@@ -321,13 +320,13 @@ namespace HidePoi
             try
             {
                 File.WriteAllLines(path_hidinglist, hidinglist_content.ToArray());
-                DialogResult result = MessageBox.Show(Strings.ak(500), Strings.ak(543));
+                MessageBox.Show(Strings.ak(500), Strings.ak(543));
             }
             catch(Exception ex)
             {
                 // Any write failure is reported with the exception's message rather than passed
                 // on.
-                DialogResult result = MessageBox.Show(ex.Message, Strings.ak(543));
+                MessageBox.Show(ex.Message, Strings.ak(543));
             }
 
 
